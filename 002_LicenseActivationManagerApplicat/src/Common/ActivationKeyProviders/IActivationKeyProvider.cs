@@ -1,0 +1,8 @@
+namespace LicenseActivationManager.Application.Common.ActivationKeyProviders;
+
+public interface IActivationKeyProvider
+{
+
+    string Generate();
+
+}

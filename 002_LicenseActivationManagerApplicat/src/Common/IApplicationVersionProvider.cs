@@ -1,0 +1,8 @@
+namespace LicenseActivationManager.Application.Common;
+
+public interface IApplicationVersionProvider
+{
+
+    string GetVersion();
+
+}

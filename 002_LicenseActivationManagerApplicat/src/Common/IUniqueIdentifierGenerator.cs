@@ -1,0 +1,12 @@
+namespace LicenseActivationManager.Application.Common;
+
+public interface IUniqueIdentifierGenerator
+{
+
+    /// <summary>
+    /// Used to calculate next unique identifier
+    /// </summary>
+    /// <returns>unique Guid</returns>
+    Guid Get();
+
+}

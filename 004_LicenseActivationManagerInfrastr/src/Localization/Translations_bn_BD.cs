@@ -1,0 +1,326 @@
+using System.Collections.Generic;
+
+namespace LicenseActivationManager.Infrastructure.Localization
+{
+    /// <summary>
+    /// Bengali (bn_BD) text table for the admin panel, the public pages, the command errors and the
+    /// validation messages. The class holds no logic, only the Translations dictionary below. Each
+    /// key is an invariant identifier and each value is the text shown for that key in this
+    /// culture. Keys follow a dotted scheme that names where the text is used. "application." keys
+    /// are messages raised by commands and validators. "web." keys are page, modal and navigation
+    /// texts. "common." keys are field labels shared by several screens. When a key is added or
+    /// renamed, make the same change in every other culture's table, or this culture will have no
+    /// entry for it.
+    /// </summary>
+    internal static class Translations_bn_BD
+    {
+        internal static readonly Dictionary<string, string> Translations = new Dictionary<string, string>
+        {
+            ["culture"] = "বাংলা",
+
+
+            ["application.admin_panel.accounts.commands.create_account.account_already_exists_error"] = "প্রদত্ত ব্যবহারকারীর নাম সহ অ্যাকাউন্ট ইতিমধ্যে বিদ্যমান!",
+            ["application.admin_panel.accounts.commands.create_account.max_account_limit_reached_error"] = "অ্যাকাউন্ট সীমায় পৌঁছেছে ({currentCount}/{maxCount})!",
+
+            ["application.admin_panel.accounts.commands.update_account.account_already_exists_error"] = "প্রদত্ত ব্যবহারকারীর নাম সহ অ্যাকাউন্ট ইতিমধ্যে বিদ্যমান!",
+            ["application.admin_panel.accounts.commands.update_account.account_cannot_deactivate_own_error"] = "আপনি আপনার নিজের অ্যাকাউন্ট নিষ্ক্রিয় করতে পারবেন না!",
+
+            ["application.admin_panel.accounts.commands.delete_account.account_cannot_delete_own_error"] = "আপনি আপনার নিজের অ্যাকাউন্ট মুছতে পারবেন না!",
+
+            ["application.admin_panel.customers.commands.create_customer.customer_already_exists_error"] = "প্রদত্ত নাম সহ গ্রাহক ইতিমধ্যে বিদ্যমান!",
+            ["application.admin_panel.customers.commands.create_customer.max_customer_limit_reached_error"] = "গ্রাহক সীমায় পৌঁছেছে ({currentCount}/{maxCount})!",
+
+            ["application.admin_panel.customers.commands.update_customer.customer_already_exists_error"] = "প্রদত্ত নাম সহ গ্রাহক ইতিমধ্যে বিদ্যমান!",
+
+            ["web.admin_panel.account.create_button"] = "অ্যাকাউন্ট তৈরি করুন",
+            ["web.admin_panel.account.create_modal_title"] = "অ্যাকাউন্ট তৈরি করুন",
+            ["web.admin_panel.account.update_modal_title"] = "অ্যাকাউন্ট আপডেট করুন",
+            ["web.admin_panel.account.update_password_modal_title"] = "অ্যাকাউন্ট পাসওয়ার্ড পরিবর্তন করুন",
+            ["web.admin_panel.account.table_title"] = "অ্যাকাউন্টের তালিকা",
+            ["common.admin_panel.account.display_name"] = "প্রদর্শন নাম",
+            ["common.admin_panel.account.username"] = "ব্যবহারকারীর নাম",
+            ["common.admin_panel.account.password"] = "পাসওয়ার্ড",
+            ["common.admin_panel.account.repeat_password"] = "পাসওয়ার্ড পুনরাবৃত্তি করুন",
+            ["common.admin_panel.account.active"] = "সক্রিয়",
+
+            ["web.admin_panel.customer.table_title"] = "গ্রাহকদের তালিকা",
+            ["web.admin_panel.customer.create_button"] = "গ্রাহক তৈরি করুন",
+            ["web.admin_panel.customer.create_modal_title"] = "গ্রাহক তৈরি করুন",
+            ["web.admin_panel.customer.update_modal_title"] = "গ্রাহক আপডেট করুন",
+            ["web.admin_panel.customer.update_note"] = "গ্রাহক তথ্য আপডেট করা ইতিমধ্যে জারি করা লাইসেন্স টোকেনে তথ্য আপডেট করবে না।",
+            ["web.admin_panel.customer.note_note"] = "এই ফিল্ডটি শুধুমাত্র প্রশাসকদের কাছে দৃশ্যমান এবং জারি করা লাইসেন্স টোকেনে অন্তর্ভুক্ত করা হবে না।",
+            ["common.admin_panel.customer.name"] = "নাম",
+            ["common.admin_panel.customer.email"] = "ইমেল",
+            ["common.admin_panel.customer.phone"] = "ফোন",
+            ["common.admin_panel.customer.address_line_primary"] = "রাস্তার ঠিকানা",
+            ["common.admin_panel.customer.address_line_secondary"] = "অ্যাপার্টমেন্ট, স্যুট, ইউনিট",
+            ["common.admin_panel.customer.street_number"] = "রাস্তার সংখ্যা",
+            ["common.admin_panel.customer.postal_code"] = "পোস্টাল কোড",
+            ["common.admin_panel.customer.city"] = "শহর",
+            ["common.admin_panel.customer.state_or_region"] = "রাজ্য/অঞ্চল",
+            ["common.admin_panel.customer.country"] = "দেশ",
+            ["common.admin_panel.customer.note"] = "নোট",
+            ["common.admin_panel.customer.active"] = "সক্রিয়",
+
+            ["web.admin_panel.product.table_title"] = "পণ্যের তালিকা",
+            ["web.admin_panel.product.create_button"] = "পণ্য তৈরি করুন",
+            ["web.admin_panel.product.create_modal_title"] = "পণ্য তৈরি করুন",
+            ["web.admin_panel.product.update_modal_title"] = "পণ্য আপডেট করুন",
+            ["web.admin_panel.product.create_note"] = "ব্যক্তিগত এবং সার্বজনীন কী স্বয়ংক্রিয়ভাবে তৈরি হবে।",
+            ["web.admin_panel.product.update_note"] = "ব্যক্তিগত এবং সার্বজনীন কী স্বয়ংক্রিয়ভাবে তৈরি হয় এবং পরিবর্তন করা যায় না।",
+            ["common.admin_panel.product.product"] = "পণ্য",
+            ["common.admin_panel.product.name"] = "নাম",
+            ["common.admin_panel.product.description"] = "বর্ণনা",
+            ["common.admin_panel.product.private_key"] = "ব্যক্তিগত কী",
+            ["common.admin_panel.product.public_key"] = "সার্বজনীন কী",
+            ["common.admin_panel.product.active"] = "সক্রিয়",
+            ["common.admin_panel.product.feature.code"] = "কোড",
+            ["common.admin_panel.product.feature.description"] = "বর্ণনা",
+            ["common.admin_panel.product.limitation.code"] = "কোড",
+            ["common.admin_panel.product.limitation.description"] = "বর্ণনা",
+            ["common.admin_panel.product.limitation.min_value"] = "ন্যূনতম মান",
+            ["common.admin_panel.product.limitation.max_value"] = "সর্বোচ্চ মান",
+
+            ["application.admin_panel.products.commands.create_product.product_already_exists_error"] = "প্রদত্ত নাম সহ পণ্য ইতিমধ্যে বিদ্যমান!",
+            ["application.admin_panel.products.commands.create_product.max_product_limit_reached_error"] = "পণ্য সীমায় পৌঁছেছে ({currentCount}/{maxCount})!",
+
+            ["application.admin_panel.products.commands.update_product.product_already_exists_error"] = "প্রদত্ত নাম সহ পণ্য ইতিমধ্যে বিদ্যমান!",
+
+            ["application.admin_panel.products.commands.create_product_feature.feature_already_exists_error"] = "প্রদত্ত কোড সহ বৈশিষ্ট্য ইতিমধ্যে এই পণ্যে বিদ্যমান!",
+            ["application.admin_panel.products.commands.delete_product_feature.feature_used_in_license_error"] = "বৈশিষ্ট্য বিদ্যমান লাইসেন্সে ব্যবহৃত হচ্ছে এবং মুছা যায় না!",
+
+            ["application.admin_panel.products.commands.create_product_limitation.limitation_already_exists_error"] = "প্রদত্ত কোড সহ সীমাবদ্ধতা ইতিমধ্যে এই পণ্যে বিদ্যমান!",
+            ["application.admin_panel.products.commands.delete_product_limitation.limitation_used_in_license_error"] = "সীমাবদ্ধতা বিদ্যমান লাইসেন্সে ব্যবহৃত হচ্ছে এবং মুছা যায় না!",
+            ["application.admin_panel.products.commands.update_product_limitation.min_value_violation_error"] = "বিদ্যমান লাইসেন্সে নতুন ন্যূনতম থেকে নিচের সীমাবদ্ধতা মান রয়েছে! (ব্যবহারে ন্যূনতম মান: {minValue})",
+            ["application.admin_panel.products.commands.update_product_limitation.max_value_violation_error"] = "বিদ্যমান লাইসেন্সে নতুন সর্বোচ্চ থেকে উপরের সীমাবদ্ধতা মান রয়েছে! (ব্যবহারে সর্বোচ্চ মান: {maxValue})",
+
+            ["web.admin_panel.product.feature.create_modal_title"] = "বৈশিষ্ট্য যোগ করুন",
+            ["web.admin_panel.product.feature.update_modal_title"] = "বৈশিষ্ট্য সম্পাদনা করুন",
+            ["web.admin_panel.product.limitation.create_modal_title"] = "সীমাবদ্ধতা যোগ করুন",
+            ["web.admin_panel.product.limitation.update_modal_title"] = "সীমাবদ্ধতা সম্পাদনা করুন",
+            ["web.admin_panel.product.limitation.update_note"] = "ন্যূনতম এবং সর্বোচ্চ মান, যদি সেট করা হয়, বিদ্যমান লাইসেন্সে ইতিমধ্যে ব্যবহৃত মানের চেয়ে কম বা বেশি হতে পারে না।",
+
+            ["web.admin_panel.license.table_title"] = "লাইসেন্সের তালিকা",
+            ["web.admin_panel.license.create_button"] = "লাইসেন্স তৈরি করুন",
+            ["web.admin_panel.license.create_modal_title"] = "লাইসেন্স তৈরি করুন",
+            ["web.admin_panel.license.update_modal_title"] = "লাইসেন্স আপডেট করুন",
+            ["web.admin_panel.license.activate_modal_title"] = "লাইসেন্স সক্রিয় করুন",
+            ["web.admin_panel.license.activate_note"] = "এই লাইসেন্স সক্রিয় করা এর স্থিতি 'সক্রিয়' এ পরিবর্তন করবে এবং লাইসেন্স টোকেন ডাউনলোডের জন্য উপলব্ধ হবে।",
+            ["web.admin_panel.license.deactivate_modal_title"] = "লাইসেন্স নিষ্ক্রিয় করুন",
+            ["web.admin_panel.license.deactivate_note"] = "এই লাইসেন্স নিষ্ক্রিয় করা এর স্থিতি 'তৈরি' এ ফিরিয়ে আনবে।",
+            ["web.admin_panel.license.revoke_modal_title"] = "লাইসেন্স প্রত্যাহার করুন",
+            ["web.admin_panel.license.revoke_note"] = "একটি লাইসেন্স প্রত্যাহার করা এটিকে সক্রিয়করণের জন্য আর বৈধ করবে না।",
+            ["web.admin_panel.license.client_token_modal_title"] = "ক্লায়েন্ট লাইসেন্স টোকেন ডাউনলোড করুন",
+            ["web.admin_panel.license.client_token_note"] = "ক্লায়েন্ট লাইসেন্স টোকেন ক্লায়েন্ট পক্ষে লাইসেন্স যাচাই করার জন্য প্রয়োজনীয় সমস্ত তথ্য রয়েছে। এতে পণ্যের ব্যক্তিগত কী দিয়ে তৈরি ডিজিটাল স্বাক্ষর রয়েছে।",
+            ["web.admin_panel.license.client_license_token"] = "ক্লায়েন্ট লাইসেন্স টোকেন",
+            ["web.admin_panel.license.value"] = "মান",
+            ["web.admin_panel.license.select_product_first"] = "প্রথমে পণ্য নির্বাচন করুন",
+            ["web.admin_panel.license.no_limitations"] = "কোন সীমাবদ্ধতা উপলব্ধ নেই",
+            ["web.admin_panel.license.no_features"] = "কোন বৈশিষ্ট্য উপলব্ধ নেই",
+            ["web.admin_panel.license.note_note"] = "এই ফিল্ডটি শুধুমাত্র প্রশাসকদের কাছে দৃশ্যমান এবং জারি করা লাইসেন্স টোকেনে অন্তর্ভুক্ত করা হবে না।",
+            ["common.admin_panel.license.product"] = "পণ্য",
+            ["common.admin_panel.license.customer"] = "গ্রাহক",
+            ["common.admin_panel.license.product_name"] = "পণ্য",
+            ["common.admin_panel.license.customer_name"] = "গ্রাহক",
+            ["common.admin_panel.license.activation_key"] = "সক্রিয়করণ কী",
+            ["common.admin_panel.license.status"] = "অবস্থা",
+            ["common.admin_panel.license.type"] = "ধরন",
+            ["common.admin_panel.license.expiration_date_time"] = "মেয়াদ উত্তীর্ণের তারিখ",
+            ["common.admin_panel.license.activated_from_ip_address"] = "IP থেকে সক্রিয় করা হয়েছে",
+            ["common.admin_panel.license.limitations"] = "সীমাবদ্ধতা",
+            ["common.admin_panel.license.features"] = "বৈশিষ্ট্য",
+            ["common.admin_panel.license.note"] = "নোট",
+            ["common.admin_panel.license.status_created"] = "তৈরি",
+            ["common.admin_panel.license.status_activated"] = "সক্রিয় করা হয়েছে",
+            ["common.admin_panel.license.status_revoked"] = "প্রত্যাহার করা হয়েছে",
+            ["common.admin_panel.license.type_permanent"] = "স্থায়ী",
+            ["common.admin_panel.license.type_temporary"] = "অস্থায়ী",
+
+            ["application.admin_panel.licenses.commands.update_license.license_not_in_created_status_error"] = "লাইসেন্স শুধুমাত্র তখনই আপডেট করা যায় যখন এটি এখনও সক্রিয় করা হয়নি!",
+            ["application.admin_panel.licenses.commands.create_license.license_activation_key_already_exists_error"] = "প্রদত্ত সক্রিয়করণ কী সহ লাইসেন্স ইতিমধ্যে বিদ্যমান!",
+            ["application.admin_panel.licenses.commands.create_license.max_license_limit_reached_error"] = "লাইসেন্স সীমায় পৌঁছেছে ({currentCount}/{maxCount})!",
+
+            ["application.admin_panel.licenses.commands.update_license.license_activation_key_already_exists_error"] = "প্রদত্ত সক্রিয়করণ কী সহ লাইসেন্স ইতিমধ্যে বিদ্যমান!",
+
+            ["application.admin_panel.licenses.commands.activate_license.license_already_activated_error"] = "লাইসেন্স ইতিমধ্যে সক্রিয় করা হয়েছে!",
+
+            ["application.admin_panel.licenses.commands.deactivate_license.license_not_activated_error"] = "লাইসেন্স সক্রিয় করা হয়নি!",
+
+            ["application.admin_panel.licenses.commands.revoke_license.license_already_revoked_error"] = "লাইসেন্স ইতিমধ্যে প্রত্যাহার করা হয়েছে!",
+
+            ["web.admin_panel.settings.title"] = "সেটিংস",
+            ["web.admin_panel.settings.settings"] = "সেটিংস",
+            ["web.admin_panel.settings.general"] = "সাধারণ",
+            ["web.admin_panel.settings.general.security"] = "নিরাপত্তা",
+            ["web.admin_panel.settings.general.password_requirements"] = "পাসওয়ার্ড প্রয়োজনীয়তা",
+            ["web.admin_panel.settings.general.max_wrong_password_count_hint"] = "একটি অ্যাকাউন্ট কিছু সময়ের জন্য লক করার আগে অনুমোদিত সর্বোচ্চ ভুল পাসওয়ার্ড প্রচেষ্টা।",
+            ["web.admin_panel.settings.general.min_password_length_hint"] = "নতুন অ্যাকাউন্ট তৈরি বা অ্যাকাউন্ট পাসওয়ার্ড পরিবর্তন করার সময় প্রয়োজনীয় ন্যূনতম পাসওয়ার্ড দৈর্ঘ্য।",
+            ["web.admin_panel.settings.general.max_password_length_hint"] = "নতুন অ্যাকাউন্ট তৈরি বা অ্যাকাউন্ট পাসওয়ার্ড পরিবর্তন করার সময় অনুমোদিত সর্বোচ্চ পাসওয়ার্ড দৈর্ঘ্য।",
+            ["web.admin_panel.settings.about_us_page"] = "আমাদের সম্পর্কে পৃষ্ঠা",
+            ["web.admin_panel.settings.about_us_page.visibility"] = "দৃশ্যমানতা",
+            ["web.admin_panel.settings.about_us_page.content"] = "সামগ্রী",
+            ["web.admin_panel.settings.about_us_page.show"] = "গ্রাহকদের \"আমাদের সম্পর্কে\" পৃষ্ঠা দেখান",
+            ["web.admin_panel.settings.about_us_page.show_hint"] = "সক্ষম করা হলে, \"আমাদের সম্পর্কে\" পৃষ্ঠা সর্বজনীন ওয়েবসাইটে গ্রাহকদের কাছে দৃশ্যমান হবে।",
+            ["web.admin_panel.settings.about_us_page.html_hint"] = "HTML সামগ্রী লিখুন যা \"আমাদের সম্পর্কে\" পৃষ্ঠায় প্রদর্শিত হবে। সর্বোচ্চ দৈর্ঘ্য 32768 অক্ষর।",
+            ["web.admin_panel.settings.contact_us_page"] = "আমাদের সাথে যোগাযোগ করুন পৃষ্ঠা",
+            ["web.admin_panel.settings.contact_us_page.visibility"] = "দৃশ্যমানতা",
+            ["web.admin_panel.settings.contact_us_page.content"] = "সামগ্রী",
+            ["web.admin_panel.settings.contact_us_page.show"] = "গ্রাহকদের \"আমাদের সাথে যোগাযোগ করুন\" পৃষ্ঠা দেখান",
+            ["web.admin_panel.settings.contact_us_page.show_hint"] = "সক্ষম করা হলে, \"আমাদের সাথে যোগাযোগ করুন\" পৃষ্ঠা সর্বজনীন ওয়েবসাইটে গ্রাহকদের কাছে দৃশ্যমান হবে।",
+            ["web.admin_panel.settings.contact_us_page.html_hint"] = "HTML সামগ্রী লিখুন যা \"আমাদের সাথে যোগাযোগ করুন\" পৃষ্ঠায় প্রদর্শিত হবে। সর্বোচ্চ দৈর্ঘ্য 32768 অক্ষর।",
+            ["web.admin_panel.settings.license"] = "লাইসেন্স",
+            ["web.admin_panel.settings.license.client_license_token"] = "লাইসেন্স টোকেন",
+            ["web.admin_panel.settings.license.client_token_hint"] = "আপনার লাইসেন্স সক্রিয় করার সময় প্রাপ্ত লাইসেন্স টোকেন পেস্ট করুন।",
+            ["web.admin_panel.settings.license.activation"] = "লাইসেন্স সক্রিয়করণ",
+            ["web.admin_panel.settings.license.activation_hint"] = "আপনার সক্রিয়করণ কী প্রদান করে আপনার লাইসেন্স সক্রিয় করুন। সিস্টেম আমাদের সক্রিয়করণ সেবা থেকে লাইসেন্স পুনরুদ্ধার করবে।",
+            ["web.admin_panel.settings.license.activation_key_hint"] = "আপনার লাইসেন্স ক্রয়ের সময় প্রাপ্ত সক্রিয়করণ কী প্রবেশ করুন।",
+            ["web.admin_panel.settings.license.activate_by_key"] = "সক্রিয় করুন",
+            ["web.admin_panel.settings.license.manual_activation"] = "ম্যানুয়াল লাইসেন্স সক্রিয়করণ",
+            ["web.admin_panel.settings.license.manual_activation_hint"] = "উপরের ফর্মে সক্রিয়করণ কী ব্যবহার করে লাইসেন্স সক্রিয় করতে সমস্যা হলে, আপনি লাইসেন্স ম্যানুয়ালি সক্রিয় করতে পারেন। প্রথমে আমাদের লাইসেন্স সক্রিয়করণ ওয়েব অ্যাপ্লিকেশন পরিদর্শন করুন, সেখানে লাইসেন্স সক্রিয় করুন এবং তারপর অ্যাপ্লিকেশন আপনাকে প্রদান করবে এমন লাইসেন্স টোকেন পেস্ট করুন।",
+            ["web.admin_panel.settings.license.activate_manually"] = "ম্যানুয়ালি সক্রিয় করুন",
+            ["web.admin_panel.settings.license.current_license"] = "বর্তমান লাইসেন্স",
+            ["web.admin_panel.settings.license.license_type"] = "লাইসেন্সের ধরন",
+            ["web.admin_panel.settings.license.customer_name"] = "লাইসেন্স মালিক",
+            ["web.admin_panel.settings.license.activation_key"] = "সক্রিয়করণ কী",
+            ["web.admin_panel.settings.license.max_licenses"] = "সর্বোচ্চ লাইসেন্স",
+            ["web.admin_panel.settings.license.max_customers"] = "সর্বোচ্চ গ্রাহক",
+            ["web.admin_panel.settings.license.max_products"] = "সর্বোচ্চ পণ্য",
+            ["web.admin_panel.settings.license.max_accounts"] = "সর্বোচ্চ অ্যাকাউন্ট",
+            ["web.admin_panel.settings.license.expiration_datetime"] = "মেয়াদ শেষের তারিখ",
+            ["web.admin_panel.settings.license_expires_in_days"] = "{Days} দিনে মেয়াদ শেষ হয়!",
+            ["web.admin_panel.settings.license_expired"] = "মেয়াদ শেষ {LocalExpirationDateTime}!",
+            ["web.admin_panel.resources.resources"] = "সম্পদ",
+            ["web.admin_panel.resources.terms_of_service"] = "সেবার শর্তাবলী",
+            ["web.admin_panel.resources.eula"] = "EULA",
+            ["web.admin_panel.resources.contact"] = "যোগাযোগ",
+            ["web.admin_panel.resources.english_only_notify"] = "সম্পদ পৃষ্ঠার বিষয়বস্তু অনুবাদ ত্রুটি এড়ানোর জন্য শুধুমাত্র ইংরেজিতে উপলব্ধ।",
+            ["web.admin_panel.resources.api"] = "API",
+
+            ["common.admin_panel.settings.general.max_wrong_password_count"] = "সর্বোচ্চ ভুল পাসওয়ার্ড",
+            ["common.admin_panel.settings.general.min_password_length"] = "ন্যূনতম পাসওয়ার্ড দৈর্ঘ্য",
+            ["common.admin_panel.settings.general.max_password_length"] = "সর্বোচ্চ পাসওয়ার্ড দৈর্ঘ্য",
+            ["common.admin_panel.settings.about_us_page.html"] = "পৃষ্ঠা HTML",
+            ["common.admin_panel.settings.contact_us_page.html"] = "পৃষ্ঠা HTML",
+            ["common.admin_panel.settings.license.activation_key"] = "সক্রিয়করণ কী",
+            ["common.admin_panel.settings.license.client_license_token"] = "ক্লায়েন্ট লাইসেন্স টোকেন",
+            ["application.admin_panel.settings.commands.manual_license_activation.client_license_token_signature_verification_error"] = "লাইসেন্স টোকেন অবৈধ বা লাইসেন্স টোকেন যাচাইকরণ ব্যর্থ হয়েছে।",
+            ["application.admin_panel.settings.commands.manual_license_activation.client_license_token_not_changed_error"] = "প্রবেশ করা লাইসেন্স টোকেন বর্তমানে ব্যবহারে আছে।",
+            ["application.admin_panel.settings.commands.manual_license_activation.client_license_token_parsing_error"] = "লাইসেন্স টোকেন অবৈধ বা লাইসেন্স টোকেন যাচাইকরণ ব্যর্থ হয়েছে।",
+            ["application.admin_panel.settings.commands.manual_license_activation.client_license_token_expired_error"] = "লাইসেন্স টোকেন {ExpirationDateTime} এ এক্সপায়ার হয়েছে (স্থানীয় সময়: {LocalDateTime})।",
+            ["application.admin_panel.settings.commands.license_activation.activation_key_not_found_error"] = "প্রদত্ত সক্রিয়করণ কী সহ কোনো লাইসেন্স পাওয়া যায়নি।",
+            ["application.admin_panel.settings.commands.license_activation.license_revoked_error"] = "লাইসেন্স প্রত্যাহার করা হয়েছে এবং সক্রিয় করা যায় না।",
+            ["application.admin_panel.settings.commands.license_activation.license_already_activated_error"] = "লাইসেন্স ইতিমধ্যে সক্রিয় আছে।",
+            ["application.admin_panel.settings.commands.license_activation.client_license_token_expired_error"] = "লাইসেন্স টোকেন {ExpirationDateTime} এ এক্সপায়ার হয়েছে (স্থানীয় সময়: {LocalDateTime})।",
+            ["application.admin_panel.settings.commands.license_activation.client_license_token_signature_verification_error"] = "লাইসেন্স টোকেন অবৈধ বা লাইসেন্স টোকেন যাচাইকরণ ব্যর্থ হয়েছে।",
+            ["application.admin_panel.settings.commands.license_activation.client_license_token_parsing_error"] = "লাইসেন্স টোকেন অবৈধ বা লাইসেন্স টোকেন যাচাইকরণ ব্যর্থ হয়েছে।",
+
+
+            ["application.authentication.commands.authenticate_login.account_inactive_error"] = "অ্যাকাউন্ট সক্রিয় নয়!",
+            ["application.authentication.commands.authenticate_session.account_inactive_error"] = "অ্যাকাউন্ট সক্রিয় নয়!",
+            ["application.authentication.commands.authenticate_login.account_not_found_error"] = "অ্যাকাউন্ট পাওয়া যায়নি, আবার চেষ্টা করুন!",
+            ["application.authentication.commands.authenticate_session.account_not_found_error"] = "অ্যাকাউন্ট পাওয়া যায়নি!",
+            ["application.authentication.commands.authenticate_login.wrong_password_error"] = "ভুল পাসওয়ার্ড, আবার চেষ্টা করুন!",
+            ["application.authentication.commands.authenticate_login.account_locked_error"] = "অনেক ভুল পাসওয়ার্ড লগইন প্রচেষ্টার কারণে অ্যাকাউন্ট লক করা হয়েছে। দয়া করে প্রশাসকদের সাথে যোগাযোগ করুন বা আবার চেষ্টা করার আগে কিছু সময় অপেক্ষা করুন।",
+
+            ["web.admin_panel.authentication.login_title"] = "লগইন",
+            ["web.admin_panel.authentication.login_message"] = "প্রশাসক প্যানেলে লগইন করুন",
+            ["web.admin_panel.authentication.username"] = "ব্যবহারকারীর নাম",
+            ["web.admin_panel.authentication.username_placeholder"] = "ব্যবহারকারীর নাম",
+            ["web.admin_panel.authentication.password"] = "পাসওয়ার্ড",
+            ["web.admin_panel.authentication.password_placeholder"] = "পাসওয়ার্ড",
+            ["web.admin_panel.authentication.remember_me"] = "আমাকে মনে রাখুন",
+            ["web.admin_panel.authentication.login_button"] = "লগইন",
+            ["web.admin_panel.authentication.or_separator"] = "- অথবা -",
+            ["web.admin_panel.authentication.return_to_home"] = "হোম পেজে ফিরুন",
+
+            ["application.public_pages.commands.activate_license.license_not_found_error"] = "প্রদত্ত সক্রিয়করণ কী সহ লাইসেন্স পাওয়া যায়নি!",
+            ["application.public_pages.commands.activate_license.license_already_activated_error"] = "লাইসেন্স ইতিমধ্যে সক্রিয় করা হয়েছে!",
+            ["application.public_pages.commands.activate_license.license_revoked_error"] = "লাইসেন্স প্রত্যাহার করা হয়েছে এবং সক্রিয় করা যায় না!",
+            ["web.public_pages.home.manual_activation"] = "ম্যানুয়াল সক্রিয়করণ",
+            ["web.public_pages.home.manual_activation_note"] = "একটি লাইসেন্স সর্বদা ম্যানুয়ালি সক্রিয় করা যায় এবং অ্যাপ্লিকেশনে স্থানান্তরিত করা যায় যদি অ্যাপ্লিকেশন থেকে সক্রিয়করণ বর্তমানে কাজ করছে না বা অ্যাপ্লিকেশন নিরাপত্তার কারণে ইন্টারনেট অ্যাক্সেস নেই।",
+            ["web.public_pages.home.activate_license"] = "লাইসেন্স সক্রিয় করুন",
+            ["web.public_pages.home.activate_license_modal.title"] = "লাইসেন্স সক্রিয় করুন",
+            ["common.public_pages.license.activation_key"] = "সক্রিয়করণ কী",
+            ["common.public_pages.license.client_license_token"] = "লাইসেন্স টোকেন",
+            ["web.global.error.title"] = "ত্রুটি",
+            ["web.global.error.primary"] = "আওপস! কিছু ভুল হয়েছে।",
+            ["web.global.error.xxx"] = "আমরা তাত্ক্ষণিকভাবে এটি ঠিক করতে কাজ করব।",
+            ["web.global.error.401"] = "পৃষ্ঠা অ্যাক্সেস করার জন্য অনুমতি প্রয়োজন।",
+            ["web.global.error.403"] = "পৃষ্ঠা অ্যাক্সেস করার জন্য অনুমতি প্রয়োজন।",
+            ["web.global.error.404"] = "পৃষ্ঠা পাওয়া যায়নি বা বিদ্যমান নয়।",
+            ["web.global.error.button"] = "হোম পেজে ফিরুন",
+
+
+
+
+            ["web.global.license_expired_banner_title"] = "লাইসেন্স {LocalDateTime} এ মেয়াদ উত্তীর্ণ হয়েছে।",
+            ["web.global.license_expired_banner_body"] = "অ্যাপ্লিকেশন সাধারণত কাজ করতে থাকবে যদি না লাইসেন্স, গ্রাহক এবং পণ্যগুলি পুনর্নবীকরণ করা হয় তবে পরিচালনা করা যায় না (তবে আপনার গ্রাহকরা 'তৈরি' স্থিতিতে লাইসেন্সগুলির জন্য লাইসেন্স অ্যাক্টিভেশন সম্পাদন করতে পারে)।",
+            ["web.global.license_expired_banner_license_settings"] = "লাইসেন্স সেটিংস",
+            ["web.global.admin_panel"] = "প্রশাসক প্যানেল",
+            ["web.global.admin_panel.accounts"] = "অ্যাকাউন্ট",
+            ["web.global.admin_panel.customers"] = "গ্রাহক",
+            ["web.global.admin_panel.products"] = "পণ্য",
+            ["web.global.admin_panel.licenses"] = "লাইসেন্স",
+            ["web.global.admin_panel.settings"] = "সেটিংস",
+            ["web.global.admin_panel.resources"] = "সংস্থান",
+            ["web.global.admin_panel.management"] = "ব্যবস্থাপনা",
+            ["web.global.admin_panel.other"] = "অন্যান্য",
+            ["web.global.home"] = "হোম",
+            ["web.global.contact"] = "যোগাযোগ",
+            ["web.global.about"] = "সম্পর্কে",
+            ["web.global.login"] = "লগইন",
+            ["web.global.logout"] = "লগআউট",
+            ["web.global.full_screen"] = "পূর্ণ স্ক্রীন",
+            ["web.global.active"] = "সক্রিয়",
+            ["web.global.inactive"] = "নিষ্ক্রিয়",
+            ["web.global.cancel"] = "বাতিল করুন",
+            ["web.global.back"] = "ফিরুন",
+            ["web.global.create"] = "তৈরি করুন",
+            ["web.global.select"] = "নির্বাচন করুন",
+            ["web.global.save"] = "সংরক্ষণ করুন",
+            ["web.global.delete"] = "মুছুন",
+            ["web.global.download"] = "ডাউনলোড করুন",
+            ["web.global.close"] = "বন্ধ করুন",
+            ["web.global.warning"] = "সতর্কতা",
+            ["web.global.activate"] = "সক্রিয় করুন",
+            ["web.global.copy"] = "অনুলিপি",
+            ["web.global.datetime"] = "dd/MM/yyyy HH:mm:ss",
+            ["web.global.legal_primary"] = "কপিরাইট ©",
+            ["web.global.legal_secondary"] = "সকল অধিকার সংরক্ষিত।",
+            ["web.global.licensed_to"] = "লাইসেন্সপ্রাপ্ত",
+            ["web.global.demo_license"] = "ডেমো লাইসেন্স",
+            ["web.global.version"] = "সংস্করণ",
+
+
+
+            ["application.common.validation_error.PasswordLengthValidator"] = "{PropertyName} {MinPasswordLength} থেকে {MaxPasswordLength} অক্ষর থাকতে হবে।",
+
+            ["application.common.validation_error.NotNullValidator"] = "{PropertyName} নাল হতে পারে না।",
+            ["application.common.validation_error.NotEmptyValidator"] = "{PropertyName} খালি হতে পারে না।",
+
+            ["application.common.validation_error.MinimumLengthValidator"] = "{PropertyName} কমপক্ষে {MinLength} অক্ষর দীর্ঘ হতে হবে।",
+            ["application.common.validation_error.MaximumLengthValidator"] = "{PropertyName} সর্বোচ্চ {MaxLength} অক্ষর দীর্ঘ হতে পারে।",
+            ["application.common.validation_error.LengthValidator"] = "{PropertyName} {MinLength} থেকে {MaxLength} অক্ষর দীর্ঘ হতে হবে।",
+
+            ["application.common.validation_error.RegularExpressionValidator"] = "{PropertyName} সঠিক বিন্যাসে নেই।",
+            ["application.common.validation_error.MatchesValidator"] = "{PropertyName} সঠিক বিন্যাসে নেই।",
+
+            ["application.common.validation_error.EqualValidator"] = "{PropertyName} {ComparisonValue} এর সমান হতে হবে।",
+            ["application.common.validation_error.PredicateValidator"] = "{PropertyName} অবৈধ।",
+
+            ["application.common.validation_error.InclusiveBetweenValidator"] = "{PropertyName} {From} এবং {To} এর মধ্যে থাকতে হবে।",
+            ["application.common.validation_error.ExclusiveBetweenValidator"] = "{PropertyName} {From} এবং {To} এর মধ্যে থাকতে হবে (একচেটিয়া)।",
+            ["application.common.validation_error.GreaterThanValidator"] = "{PropertyName} {ComparisonValue} থেকে বড় হতে হবে।",
+            ["application.common.validation_error.GreaterThanOrEqualValidator"] = "{PropertyName} {ComparisonValue} এর চেয়ে বড় বা সমান হতে হবে।",
+            ["application.common.validation_error.LessThanValidator"] = "{PropertyName} {ComparisonValue} থেকে ছোট হতে হবে।",
+            ["application.common.validation_error.LessThanOrEqualValidator"] = "{PropertyName} {ComparisonValue} এর চেয়ে কম বা সমান হতে হবে।",
+
+
+
+
+
+            ["application.common.errors.license_expired_error"] = "আবেদনের লাইসেন্স {LocalExpirationDateTime} এ মেয়াদ শেষ হয়েছে। অনুগ্রহ করে চালিয়ে যেতে একটি বৈধ লাইসেন্স সক্রিয় করুন!",
+            ["application.common.errors.licensing_api_error"] = "{Reasons}",
+        };
+    }
+}

@@ -1,0 +1,29 @@
+using LicenseActivationManager.Application.AdminPanel.Licenses;
+
+namespace LicenseActivationManager.Web.Areas.AdminPanel.Models.License
+{
+    /// <summary>
+    /// Data shown before a licence is activated; the collections start empty rather than null.
+    /// </summary>
+    public class LicenseActivateViewModel
+    {
+        public Guid Id { get; set; }
+
+        public LicenseProductDto? Product { get; set; }
+
+        public LicenseCustomerDto? Customer { get; set; }
+
+        public string? ActivationKey { get; set; }
+
+        public DateTimeOffset? ExpirationDateTime { get; set; }
+
+        public List<string> Features { get; set; } = new List<string>();
+
+        /// <summary>
+        /// Maps a limitation code to the value this licence grants.
+        /// </summary>
+        public Dictionary<string, int> Limitations { get; set; } = new Dictionary<string, int>();
+
+        public string? Note { get; set; }
+    }
+}

@@ -1,0 +1,1 @@
+namespace LicenseActivationManager.Web.Pages.Product;
