@@ -5,6 +5,7 @@ namespace LicenseActivationManager.Domain
     /// </summary>
     public class LicenseFeature
     {
+        public Guid LicenseId { get; private set; }
         public string Code { get; private set; } = null!;
 
         internal LicenseFeature() { }

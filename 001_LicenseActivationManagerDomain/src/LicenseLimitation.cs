@@ -5,6 +5,7 @@ namespace LicenseActivationManager.Domain
     /// </summary>
     public class LicenseLimitation
     {
+        public Guid LicenseId { get; private set; }
         public string Code { get; private set; } = null!;
 		public int Value { get; private set; }
 

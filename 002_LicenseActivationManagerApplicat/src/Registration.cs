@@ -2,6 +2,7 @@ using FluentValidation;
 using LicenseActivationManager.Application.Authentication.Commands.AuthenticateLogin;
 using LicenseActivationManager.Application.Authentication.Commands.AuthenticateSession;
 using LicenseActivationManager.Application.Authentication.Mapper;
+using LicenseActivationManager.Application.Licensing.Commands.TryInitializeApplicationLicense;
 using LicenseActivationManager.Application.PublicPages.Commands.ActivateLicense;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -22,6 +23,7 @@ public static class Registration
         services.AddScoped<IValidator<AuthenticateLoginCommand>, AuthenticateLoginCommandValidator>();
         services.AddScoped<IValidator<AuthenticateSessionCommand>, AuthenticateSessionCommandValidator>();
         services.AddScoped<IValidator<ActivateLicenseCommand>, ActivateLicenseCommandValidator>();
+        services.AddScoped<IValidator<TryInitializeApplicationLicenseCommand>, TryInitializeApplicationLicenseCommandValidator>();
 
         // Singleton, so the mapper must hold no per-request state.
         services.AddSingleton<IAuthenticationMapper, AuthenticationMapper>();

@@ -1,5 +1,7 @@
 using LicenseActivationManager.Application.Common;
 using LicenseActivationManager.Application.Common.Identity;
+using LicenseActivationManager.Client.ClientLicenseParser;
+using LicenseActivationManager.Client.LicenseTokenValidators;
 using LicenseActivationManager.Client.LicensingApi;
 using LicenseActivationManager.Infrastructure.Hardcoding;
 using LicenseActivationManager.Infrastructure.Identity;
@@ -61,6 +63,9 @@ public static class Registration
         // The base address is read once, when the singleton is first resolved, from a scope
         // created only for that lookup.
         services.AddSingleton(options => new LicensingApiSettings(options.CreateScope().ServiceProvider.GetRequiredService<IHardcodedSettings>().LicensingApiBaseUrl));
+        services.AddSingleton<IClientLicenseParser, JsonClientLicenseParser>();
+        services.AddSingleton<ILicenseTokenValidator, RsaSha256LicenseTokenValidator>();
+        services.AddHttpClient<ILicensingPublicApiClient, LicensingPublicApiClient>();
 
         return services;
     }

@@ -11,6 +11,13 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.AspNetCore.HttpOverrides;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Mvc.Versioning;
+using LicenseActivationManager.Application;
+using LicenseActivationManager.Web.Library.Api;
+using LicenseActivationManager.Web.Library.Localization;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
+using Swashbuckle.AspNetCore.SwaggerGen;
+using Swashbuckle.AspNetCore.SwaggerUI;
 
 namespace LicenseActivationManager.Web;
 
@@ -22,6 +29,22 @@ public class Startup
     public Startup(IConfiguration configuration)
     {
         _configuration = configuration;
+    }
+
+    public void ConfigureServices(IServiceCollection services)
+    {
+        services.AddControllersWithViews();
+        services.AddAuthentication(CookieAuthenticationDefaults.AuthenticationScheme)
+            .AddCookie(options => options.Cookie.Name = ApplicationCookieName);
+        services.AddHttpContextAccessor();
+        services.RegisterApplication();
+        services.RegisterInfrastructure(Program.Variables.ApplicationRootDirectoryPath);
+        services.AddApplicationLocalization();
+        services.AddApiVersioning(options => options.ReportApiVersions = true);
+        services.AddVersionedApiExplorer();
+        services.AddTransient<IConfigureOptions<SwaggerGenOptions>, ConfigureSwaggerOptions>();
+        services.AddTransient<IConfigureOptions<SwaggerUIOptions>, ConfigureSwaggerUIOptions>();
+        services.AddSwaggerGen();
     }
 
     public void Configure(

@@ -133,8 +133,8 @@ namespace LicenseActivationManager.Infrastructure.Localization
             ["common.admin_panel.license.status_created"] = "তৈরি",
             ["common.admin_panel.license.status_activated"] = "সক্রিয় করা হয়েছে",
             ["common.admin_panel.license.status_revoked"] = "প্রত্যাহার করা হয়েছে",
-            ["common.admin_panel.license.type_permanent"] = "স্থায়ী",
-            ["common.admin_panel.license.type_temporary"] = "অস্থায়ী",
+            ["common.admin_panel.license.type_lifetime"] = "স্থায়ী",
+            ["common.admin_panel.license.type_timed"] = "অস্থায়ী",
 
             ["application.admin_panel.licenses.commands.update_license.license_not_in_created_status_error"] = "লাইসেন্স শুধুমাত্র তখনই আপডেট করা যায় যখন এটি এখনও সক্রিয় করা হয়নি!",
             ["application.admin_panel.licenses.commands.create_license.license_activation_key_already_exists_error"] = "প্রদত্ত সক্রিয়করণ কী সহ লাইসেন্স ইতিমধ্যে বিদ্যমান!",

@@ -130,8 +130,8 @@ internal static class Translations_en_US
         {"common.admin_panel.license.status_created", "Created"},
         {"common.admin_panel.license.status_activated", "Activated"},
         {"common.admin_panel.license.status_revoked", "Revoked"},
-        {"common.admin_panel.license.type_permanent", "Permanent"},
-        {"common.admin_panel.license.type_temporary", "Temporary"},
+        {"common.admin_panel.license.type_lifetime", "Permanent"},
+        {"common.admin_panel.license.type_timed", "Temporary"},
 
         {"application.admin_panel.licenses.commands.update_license.license_not_in_created_status_error", "License can only be updated when it has not been activated yet !"},
         {"application.admin_panel.licenses.commands.create_license.license_activation_key_already_exists_error", "License with given activation key already exists !"},

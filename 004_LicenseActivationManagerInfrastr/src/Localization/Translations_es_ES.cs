@@ -183,8 +183,8 @@ namespace LicenseActivationManager.Infrastructure.Localization
             { "common.admin_panel.license.status_created","Creada" },
             { "common.admin_panel.license.status_activated","Activada" },
             { "common.admin_panel.license.status_revoked","Revocada" },
-            { "common.admin_panel.license.type_permanent","Permanente" },
-            { "common.admin_panel.license.type_temporary","Temporal" },
+            { "common.admin_panel.license.type_lifetime","Permanente" },
+            { "common.admin_panel.license.type_timed","Temporal" },
 
             
             // application.admin_panel.licenses

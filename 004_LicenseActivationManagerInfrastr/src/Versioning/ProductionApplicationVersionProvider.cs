@@ -14,9 +14,9 @@ internal class ProductionApplicationVersionProvider : IApplicationVersionProvide
         var informationalVersion = Assembly.GetEntryAssembly()?.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion
             ?? throw new InvalidOperationException($"Application assembly does not have informational version set !");
 
-        // Keeps the text before '-'; "1.2.3-rc1" becomes "1.2.3". With no '-' IndexOf returns -1
-        // and the range throws.
-        _version = informationalVersion[..informationalVersion.IndexOf('-')];
+        // Keeps the text before '-' or '+'; "1.2.3-rc1" and "1.2.3+abc" become "1.2.3", and a
+        // version with neither stays whole.
+        _version = informationalVersion.Split('-', '+')[0];
     }
 
     public string GetVersion()

@@ -1,7 +1,7 @@
 namespace LicenseActivationManager.Application.Common.ApplicationLicensing;
 
 /// <summary>
-/// Marker attribute for methods only; it carries no data.
+/// Marker attribute for request types only; it carries no data.
 /// </summary>
-[AttributeUsage(AttributeTargets.Method)]
+[AttributeUsage(AttributeTargets.Class)]
 internal class RequiresValidLicenseAttribute : Attribute;

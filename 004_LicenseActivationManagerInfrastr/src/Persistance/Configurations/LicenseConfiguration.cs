@@ -1,6 +1,7 @@
 using LicenseActivationManager.Domain;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LicenseActivationManager.Infrastructure.Persistance.Configurations;
 
@@ -11,6 +12,9 @@ internal class LicenseConfiguration : IEntityTypeConfiguration<License>
         // Activation keys must be unique across all licenses.
         builder.HasIndex(x => x.ActivationKey).IsUnique(true);
         builder.Property(x => x.Id).ValueGeneratedNever();
+        // Stored as numbers, because SQLite cannot order or compare DateTimeOffset text.
+        builder.Property(x => x.ExpirationDateTime).HasConversion(new DateTimeOffsetToBinaryConverter());
+        builder.Property(x => x.ActivatedDateTime).HasConversion(new DateTimeOffsetToBinaryConverter());
 
         // Deleting a license leaves its product and customer; both are required, so a license
         // cannot be saved without them.

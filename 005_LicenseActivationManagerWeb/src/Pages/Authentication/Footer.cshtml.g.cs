@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(LicenseActivationManager.Web.Pages.Authentication.Areas_AdminPanel_Views_Authentication_Footer), @"mvc.1.0.view", @"/Areas/AdminPanel/Views/Authentication/Footer.cshtml")]
 
 namespace LicenseActivationManager.Web.Pages.Authentication
 {

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(LicenseActivationManager.Web.Pages.Customer.Areas_AdminPanel_Views_Customer_Index), @"mvc.1.0.view", @"/Areas/AdminPanel/Views/Customer/Index.cshtml")]
 
 namespace LicenseActivationManager.Web.Pages.Customer
 {

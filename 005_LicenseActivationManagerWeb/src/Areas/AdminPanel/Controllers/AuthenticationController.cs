@@ -4,7 +4,6 @@ using MediatR;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
-using LicenseActivationManager.Web.Library.Resources;
 using LicenseActivationManager.Application.Authentication.Commands.AuthenticateLogin;
 using LicenseActivationManager.Web.Areas.AdminPanel.Models.Authentication;
 using LicenseActivationManager.Web.Library.Extensions;

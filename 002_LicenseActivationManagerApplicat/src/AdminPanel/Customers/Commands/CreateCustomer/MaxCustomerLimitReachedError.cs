@@ -1,7 +1,6 @@
 using FluentResults;
 
 using LicenseActivationManager.Application.Common.Errors;
-using LicenseActivationManager.Application.Common.Utility.OperationCondition;
 
 namespace LicenseActivationManager.Application.AdminPanel.Customers.Commands.CreateCustomer;
 

@@ -56,6 +56,6 @@ internal class DeactivateLicenseCommandValidator : AbstractValidator<DeactivateL
 		// Note may be null; when present it is limited to 4096 characters and reported under the
 		// translated note field name.
 		RuleFor(x => x.Note).MaximumLength(4096)
-			.WithName(LanguageKeys.AdminPanel.License.Note);
+			.WithName("common.admin_panel.license.note");
 	}
 }

@@ -54,6 +54,6 @@ internal class RevokeLicenseCommandValidator : AbstractValidator<RevokeLicenseCo
 		RuleFor(x => x.Id).NotEmpty();
 		// Note may be null; when present it is limited to 4096 characters.
 		RuleFor(x => x.Note).MaximumLength(4096)
-			.WithName(LanguageKeys.AdminPanel.License.Note);
+			.WithName("common.admin_panel.license.note");
 	}
 }

@@ -83,8 +83,8 @@ internal class UpdateLicenseCommandValidator : AbstractValidator<UpdateLicenseCo
 	{
 		RuleFor(x => x.Id).NotEmpty();
 		RuleFor(x => x.ActivationKey).NotEmpty().MaximumLength(64)
-			.WithName(LanguageKeys.AdminPanel.License.ActivationKey);
+			.WithName("common.admin_panel.license.activation_key");
 		RuleFor(x => x.Note).MaximumLength(4096)
-			.WithName(LanguageKeys.AdminPanel.License.Note);
+			.WithName("common.admin_panel.license.note");
 	}
 }

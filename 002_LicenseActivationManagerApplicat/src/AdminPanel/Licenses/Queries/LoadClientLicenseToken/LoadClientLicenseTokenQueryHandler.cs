@@ -34,7 +34,7 @@ internal class LoadClientLicenseTokenQueryHandler : IRequestHandler<LoadClientLi
             .Include(x => x.Limitations)
             .FirstOrDefaultAsync(x => x.Id == query.Id, cancellationToken);
         // Only an active license gets a token; an unknown id and any other status both give null.
-        if (license == null || license.Status != ELicenseStatus.Active)
+        if (license == null || license.Status != ELicenseStatus.Activated)
         {
             return null;
         }

@@ -1,0 +1,8 @@
+namespace LicenseActivationManager.Domain.Enums;
+
+public enum ELicenseStatus
+{
+    Created,
+    Activated,
+    Revoked
+}

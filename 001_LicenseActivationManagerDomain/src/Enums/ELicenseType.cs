@@ -1,0 +1,7 @@
+namespace LicenseActivationManager.Domain.Enums;
+
+public enum ELicenseType
+{
+    Lifetime,
+    Timed
+}
