@@ -7,9 +7,10 @@ namespace LicenseActivationManager.Web.Library.Extensions
     {
         /// <summary>
         /// A labelled form field named like its view model property, with the feedback element the
-        /// admin scripts put that property's error into. Types are input types plus "textarea".
+        /// admin scripts put that property's error into. Types are input types plus "textarea"; a
+        /// value, when given, fills the field (a checkbox is checked by true).
         /// </summary>
-        public static IHtmlContent FormField(this IHtmlHelper helper, string name, string label, string type = "text", bool readOnly = false)
+        public static IHtmlContent FormField(this IHtmlHelper helper, string name, string label, string type = "text", bool readOnly = false, object? value = null)
         {
             var field = new TagBuilder(type == "textarea" ? "textarea" : "input");
             field.MergeAttribute("name", name);
@@ -17,6 +18,11 @@ namespace LicenseActivationManager.Web.Library.Extensions
             if (type == "textarea")
             {
                 field.MergeAttribute("rows", "3");
+                field.InnerHtml.Append(value?.ToString() ?? string.Empty);
+            }
+            else if (value is not null && type != "checkbox")
+            {
+                field.MergeAttribute("value", value.ToString());
             }
             else
             {
@@ -26,6 +32,10 @@ namespace LicenseActivationManager.Web.Library.Extensions
             if (type == "checkbox")
             {
                 field.MergeAttribute("value", "true");
+                if (value is true)
+                {
+                    field.MergeAttribute("checked", "checked");
+                }
             }
             if (readOnly)
             {

@@ -104,6 +104,25 @@ window.LAM = (function ($) {
         });
     }
 
+    // Posts the form as form data; on success shows a notification and runs onSuccess, otherwise
+    // shows the errors on the form.
+    function submitForm($form, url, successText, onSuccess) {
+        clearErrors($form);
+        $.post(url, $form.serialize()).done(response => {
+            toastr.success(successText);
+            onSuccess && onSuccess(response);
+        }).fail(xhr => showErrors($form, xhr.responseJSON));
+    }
+
+    // A form on the page itself, such as a settings page.
+    function pageForm(selector, url, onSuccess) {
+        const $form = $(selector);
+        $form.on('submit', function (event) {
+            event.preventDefault();
+            submitForm($form, url, $('.page-title').text(), onSuccess);
+        });
+    }
+
     // options: load (GET url, or null for an empty form), submit (POST url), table (selector of
     // the table to redraw), onLoad(model, $form) and beforeSubmit($form) hooks.
     function modalForm(selector, options) {
@@ -126,18 +145,15 @@ window.LAM = (function ($) {
 
         $form.on('submit', function (event) {
             event.preventDefault();
-            clearErrors($form);
             options.beforeSubmit && options.beforeSubmit($form);
-            $.post(options.submit, $form.serialize()).done(response => {
+            submitForm($form, options.submit, $modal.find('.modal-title').text(), () => {
                 tabler.Modal.getOrCreateInstance($modal[0]).hide();
-                toastr.success($modal.find('.modal-title').text());
                 if (options.table) {
                     $(options.table).DataTable().draw(false);
                 }
-                options.onSuccess && options.onSuccess(response, $form);
-            }).fail(xhr => showErrors($form, xhr.responseJSON));
+            });
         });
     }
 
-    return { text: text, escape: escape, modalButton: modalButton, table: table, modalForm: modalForm, fill: fill };
+    return { text: text, escape: escape, modalButton: modalButton, table: table, modalForm: modalForm, pageForm: pageForm };
 })(jQuery);

@@ -6,4 +6,4 @@ namespace LicenseActivationManager.Application.AdminPanel.Settings.Queries.LoadL
 /// Carries only the stored client license token back to the caller.
 /// </summary>
 [ExcludeFromCodeCoverage]
-public record LicenseSettingsDto(string ClientLicenseToken);
+public record LicenseSettingsDto(string? ClientLicenseToken);
