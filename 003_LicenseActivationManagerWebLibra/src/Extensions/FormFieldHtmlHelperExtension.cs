@@ -20,14 +20,14 @@ namespace LicenseActivationManager.Web.Library.Extensions
                 field.MergeAttribute("rows", "3");
                 field.InnerHtml.Append(value?.ToString() ?? string.Empty);
             }
-            else if (value is not null && type != "checkbox")
-            {
-                field.MergeAttribute("value", value.ToString());
-            }
             else
             {
                 field.MergeAttribute("type", type);
                 field.TagRenderMode = TagRenderMode.SelfClosing;
+            }
+            if (value is not null && type is not ("textarea" or "checkbox"))
+            {
+                field.MergeAttribute("value", value.ToString());
             }
             if (type == "checkbox")
             {
