@@ -1,4 +1,7 @@
 using System.Text.Json;
+using LicenseActivationManager.Application.Common;
+using LicenseActivationManager.Domain;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace LicenseActivationManager.Tests;
 
@@ -15,16 +18,27 @@ public class CustomerAccountTests
         var john = (await RowsAsync(client, "Customer", ["name"])).Single().GetProperty("id").GetString();
 
         Assert.Equal("Customers limit reached (1/1) !", await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Customer/Create", ("Name", "Jane"))));
+        await factory.InScope(x =>
+        {
+            var context = x.GetRequiredService<IApplicationDbContext>();
+            context.Customers.Add(new Customer(Guid.NewGuid(), "Stored Elsewhere"));
+            return context.SaveChangesAsync();
+        });
+        Assert.Equal("Name: Customer with given name already exists !", await AppFactory.FormErrorAsync(
+            await AppFactory.PostFormAsync(client, "/AdminPanel/Customer/Update", ("Id", john), ("Name", "Stored Elsewhere"))));
         Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Customer/Update", ("Id", john), ("Name", "John Doe"), ("Email", "john@example.org"),
             ("City", "Zagreb"), ("StateOrRegion", "Grad Zagreb"), ("Country", "Croatia"), ("Active", "true"))).StatusCode);
         var updated = await client.GetFromJsonAsync<JsonElement>($"/AdminPanel/Customer/Update?id={john}");
         Assert.Equal(("Zagreb", "Grad Zagreb", "Croatia", "john@example.org"), (updated.GetProperty("city").GetString(),
             updated.GetProperty("stateOrRegion").GetString(), updated.GetProperty("country").GetString(), updated.GetProperty("email").GetString()));
 
-        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Customer/Delete", ("Id", john))).StatusCode);
+        foreach (var customer in await RowsAsync(client, "Customer", ["name"]))
+        {
+            Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Customer/Delete", ("Id", customer.GetProperty("id").GetString()))).StatusCode);
+        }
         Assert.Equal(0, (await AppFactory.LoadTableAsync(client, "/AdminPanel/License/Load", ["activationKey"])).GetProperty("recordsTotal").GetInt32());
         Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Customer/Create", ("Name", "Jane"), ("Email", "jane@example.com"))).StatusCode);
-        Assert.Equal("Jane", (await RowsAsync(client, "Customer", ["name"], ("searchPanes[active][0]", "true"))).Single().GetProperty("name").GetString());
+        Assert.Equal("Jane", (await RowsAsync(client, "Customer", ["name"], ("columns[0][search][value]", "Ja"), ("searchPanes[active][0]", "true"))).Single().GetProperty("name").GetString());
     }
 
     [Fact]
