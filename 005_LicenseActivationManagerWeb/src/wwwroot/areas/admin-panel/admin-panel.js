@@ -63,14 +63,12 @@ window.LAM = (function ($) {
         const errors = (response && response.validationErrors) || [];
         const unplaced = [];
         errors.forEach(x => {
-            const name = x.key || x.Key;
-            const message = x.value || x.Value;
-            const $field = $form.find(`[name="${name}"], [data-field-for="${name}"]`).first();
-            if ($field.length) {
-                $field.addClass('is-invalid');
-                $form.find(`.invalid-feedback[data-valmsg-for="${name}"]`).text(message);
+            const $feedback = $form.find(`.invalid-feedback[data-valmsg-for="${x.key}"]`);
+            if ($feedback.length) {
+                $form.find(`[name="${x.key}"]`).addClass('is-invalid');
+                $feedback.text(x.value);
             } else {
-                unplaced.push(message);
+                unplaced.push(x.value);
             }
         });
         if (response && response.message) {
