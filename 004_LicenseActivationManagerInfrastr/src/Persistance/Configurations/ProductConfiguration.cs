@@ -13,17 +13,16 @@ internal class ProductConfiguration : IEntityTypeConfiguration<Product>
 
         builder.OwnsMany(x => x.Features, navigationBuilder =>
         {
-            // Keyed by Code alone, so a feature code can exist only once in the whole table,
-            // across every product.
-            navigationBuilder.HasKey(x => x.Code);
+            // Feature codes are keyed per product, so the same code may appear on many products
+            // but only once within one product.
+            navigationBuilder.HasKey("ProductId", nameof(ProductFeature.Code));
             navigationBuilder.Property(x => x.Code).ValueGeneratedNever();
         });
 
         builder.OwnsMany(x => x.Limitations, navigationBuilder =>
         {
-            // Keyed by Code alone, so a limitation code is unique across all products, unlike
-            // license limitations.
-            navigationBuilder.HasKey(x => x.Code);
+            // Same composite key as features: one limitation per code per product.
+            navigationBuilder.HasKey("ProductId", nameof(ProductLimitation.Code));
             navigationBuilder.Property(x => x.Code).ValueGeneratedNever();
         });
     }

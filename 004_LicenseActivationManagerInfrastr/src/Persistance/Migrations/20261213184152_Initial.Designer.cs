@@ -267,18 +267,16 @@ namespace LicenseActivationManager.Infrastructure.Persistance.Migrations
                 {
                     b.OwnsMany("LicenseActivationManager.Domain.ProductFeature", "Features", b1 =>
                         {
+                            b1.Property<Guid>("ProductId")
+                                .HasColumnType("TEXT");
+
                             b1.Property<string>("Code")
                                 .HasColumnType("TEXT");
 
                             b1.Property<string>("Description")
                                 .HasColumnType("TEXT");
 
-                            b1.Property<Guid>("ProductId")
-                                .HasColumnType("TEXT");
-
-                            b1.HasKey("Code");
-
-                            b1.HasIndex("ProductId");
+                            b1.HasKey("ProductId", "Code");
 
                             b1.ToTable("ProductFeature");
 
@@ -288,6 +286,9 @@ namespace LicenseActivationManager.Infrastructure.Persistance.Migrations
 
                     b.OwnsMany("LicenseActivationManager.Domain.ProductLimitation", "Limitations", b1 =>
                         {
+                            b1.Property<Guid>("ProductId")
+                                .HasColumnType("TEXT");
+
                             b1.Property<string>("Code")
                                 .HasColumnType("TEXT");
 
@@ -300,12 +301,7 @@ namespace LicenseActivationManager.Infrastructure.Persistance.Migrations
                             b1.Property<int?>("MinValue")
                                 .HasColumnType("INTEGER");
 
-                            b1.Property<Guid>("ProductId")
-                                .HasColumnType("TEXT");
-
-                            b1.HasKey("Code");
-
-                            b1.HasIndex("ProductId");
+                            b1.HasKey("ProductId", "Code");
 
                             b1.ToTable("ProductLimitation");
 

@@ -122,12 +122,12 @@ namespace LicenseActivationManager.Infrastructure.Persistance.Migrations
                 columns: table => new
                 {
                     Code = table.Column<string>(type: "TEXT", nullable: false),
-                    Description = table.Column<string>(type: "TEXT", nullable: true),
-                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false)
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Description = table.Column<string>(type: "TEXT", nullable: true)
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_ProductFeature", x => x.Code);
+                    table.PrimaryKey("PK_ProductFeature", x => new { x.ProductId, x.Code });
                     table.ForeignKey(
                         name: "FK_ProductFeature_Products_ProductId",
                         column: x => x.ProductId,
@@ -141,14 +141,14 @@ namespace LicenseActivationManager.Infrastructure.Persistance.Migrations
                 columns: table => new
                 {
                     Code = table.Column<string>(type: "TEXT", nullable: false),
+                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false),
                     Description = table.Column<string>(type: "TEXT", nullable: true),
                     MinValue = table.Column<int>(type: "INTEGER", nullable: true),
-                    MaxValue = table.Column<int>(type: "INTEGER", nullable: true),
-                    ProductId = table.Column<Guid>(type: "TEXT", nullable: false)
+                    MaxValue = table.Column<int>(type: "INTEGER", nullable: true)
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_ProductLimitation", x => x.Code);
+                    table.PrimaryKey("PK_ProductLimitation", x => new { x.ProductId, x.Code });
                     table.ForeignKey(
                         name: "FK_ProductLimitation_Products_ProductId",
                         column: x => x.ProductId,
@@ -225,16 +225,6 @@ namespace LicenseActivationManager.Infrastructure.Persistance.Migrations
             migrationBuilder.CreateIndex(
                 name: "IX_Licenses_ProductId",
                 table: "Licenses",
-                column: "ProductId");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_ProductFeature_ProductId",
-                table: "ProductFeature",
-                column: "ProductId");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_ProductLimitation_ProductId",
-                table: "ProductLimitation",
                 column: "ProductId");
 
             migrationBuilder.CreateIndex(

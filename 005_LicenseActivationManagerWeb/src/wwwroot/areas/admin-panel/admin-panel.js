@@ -21,9 +21,7 @@ window.LAM = (function ($) {
         columns.forEach(x => {
             x.title = x.title ? text(x.title) : '';
             x.searchable = x.searchable === true;
-            if (x.pane) {
-                x.searchPanes = { show: true };
-            }
+            x.searchPanes = { show: x.pane === true };
         });
 
         $table.append('<tfoot><tr>' + columns.map(x => '<th>' + (x.searchable ? '<input class="form-control form-control-sm" type="search" />' : '') + '</th>').join('') + '</tr></tfoot>');
