@@ -15,8 +15,9 @@ public class AuthenticationTests
         Assert.Contains(login.Headers.GetValues("Set-Cookie"), x => x.StartsWith("LAMCookie="));
         Assert.Contains("Administrator", await client.GetStringAsync("/AdminPanel/License/Index"));
 
-        await client.GetAsync("/AdminPanel/Authentication/Logout");
-        Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/AdminPanel/License/Index")).StatusCode);
+        var logout = await client.GetAsync("/AdminPanel/Authentication/Logout");
+        Assert.Equal("/AdminPanel/Authentication/Login", logout.Headers.Location!.OriginalString);
+        Assert.Contains(logout.Headers.GetValues("Set-Cookie"), x => x.StartsWith("LAMCookie=;"));
     }
 
     [Fact]

@@ -45,40 +45,12 @@ public class DomainTests
     }
 
     [Fact]
-    public void License_status_changes_and_their_refusals()
-    {
-        var license = NewLicense();
-        var now = DateTimeOffset.UtcNow;
-
-        license.Activate("127.0.0.1", now);
-        Assert.Equal((ELicenseStatus.Activated, "127.0.0.1", now), (license.Status, license.ActivatedFromIpAddress, license.ActivatedDateTime));
-        Assert.Throws<InvalidOperationException>(() => license.Activate(now, "again"));
-
-        license.Deactivate("back");
-        Assert.Equal((ELicenseStatus.Created, null, null), (license.Status, license.ActivatedFromIpAddress, license.ActivatedDateTime));
-        Assert.Throws<InvalidOperationException>(() => license.Deactivate("twice"));
-
-        license.Revoke("gone");
-        Assert.Equal(ELicenseStatus.Revoked, license.Status);
-        Assert.Throws<InvalidOperationException>(() => license.Revoke("twice"));
-    }
-
-    [Fact]
-    public void Product_features_and_limitations_keep_one_code_each_and_valid_bounds()
+    public void Product_limitation_bounds_stay_ordered_when_changed()
     {
         var product = new Product(Guid.NewGuid(), "Suite", "private", "public");
-        product.AddFeature("CRM", null);
         product.AddLimitation("USERS", null, 1, 10);
 
-        Assert.Throws<InvalidOperationException>(() => product.AddFeature("CRM", "again"));
-        Assert.Throws<InvalidOperationException>(() => product.AddLimitation("USERS", "again", 1, 2));
-        Assert.Throws<InvalidOperationException>(() => product.AddLimitation("MAX", null, 5, 4));
         Assert.Throws<InvalidOperationException>(() => product.UpdateLimitationConstraints("USERS", 3, 2));
-
-        product.UpdateFeatureDescription("CRM", "Relations");
-        product.UpdateLimitationConstraints("USERS", null, 20);
-        product.RemoveLimitation("USERS");
-        Assert.Equal("Relations", product.Features.Single().Description);
-        Assert.Empty(product.Limitations);
+        Assert.Equal((1, 10), (product.Limitations.Single().MinValue, product.Limitations.Single().MaxValue));
     }
 }

@@ -1,4 +1,7 @@
 using System.Text.Json;
+using LicenseActivationManager.Client.ClientLicenseParser;
+using LicenseActivationManager.Client.ClientLicenseTokens;
+using LicenseActivationManager.Client.LicenseTokenValidators;
 
 namespace LicenseActivationManager.Tests;
 
@@ -88,6 +91,7 @@ public class LicenseTests
         var licenses = await LicensesAsync(client);
         var created = WithStatus(licenses, 0).GetProperty("id").GetString();
         var revoked = WithStatus(licenses, 2).GetProperty("id").GetString();
+        var publicKey = (await client.GetFromJsonAsync<JsonElement>($"/AdminPanel/Product/Update?id={WithStatus(licenses, 0).GetProperty("product").GetProperty("id")}")).GetProperty("publicKey").GetString()!;
 
         Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"/AdminPanel/License/LoadClientLicenseToken?id={created}")).StatusCode);
         Assert.Equal("License is not activated !", await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/License/Deactivate", ("Id", created))));
@@ -95,7 +99,9 @@ public class LicenseTests
         Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/License/Activate", ("Id", created), ("Note", "by staff"))).StatusCode);
         Assert.Equal("License is already activated !", await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/License/Activate", ("Id", created))));
         var token = await client.GetFromJsonAsync<JsonElement>($"/AdminPanel/License/LoadClientLicenseToken?id={created}");
-        Assert.Contains(':', token.GetProperty("stringValue").GetString());
+        var licenseToken = new ColonSplittedClientLicenseTokenConverter().ToLicenseToken(new ClientLicenseToken(token.GetProperty("stringValue").GetString()!));
+        Assert.True(new RsaSha256LicenseTokenValidator().IsValid(licenseToken, publicKey));
+        Assert.Equal(WithStatus(licenses, 0).GetProperty("activationKey").GetString(), new JsonClientLicenseParser().Parse(licenseToken).ActivationKey);
 
         Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/License/Deactivate", ("Id", created), ("Note", "back"))).StatusCode);
         Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/License/Revoke", ("Id", created), ("Note", "gone"))).StatusCode);

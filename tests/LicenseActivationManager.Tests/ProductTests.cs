@@ -59,26 +59,41 @@ public class ProductTests
         Assert.Equal(("Users", 10, 25), (limitation.GetProperty("description").GetString(), limitation.GetProperty("minValue").GetInt32(), limitation.GetProperty("maxValue").GetInt32()));
     }
 
+    private static JsonElement Item(JsonElement product, string items, string code) =>
+        product.GetProperty(items).EnumerateArray().Single(x => x.GetProperty("code").GetString() == code);
+
     [Fact]
-    public async Task Feature_and_limitation_add_edit_and_delete()
+    public async Task Feature_and_limitation_add_edit_and_delete_leave_the_same_code_of_another_product()
     {
         using var factory = new AppFactory();
         var client = await factory.CreateAdminAsync();
         var tools = (await ProductAsync(client, "Developer Tools Pro")).GetProperty("id").GetString();
 
-        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateFeature", ("ProductId", tools), ("Code", "EXPORT"), ("Description", "Export"))).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateFeature", ("ProductId", tools), ("Code", "CRM"), ("Description", "Tools CRM"))).StatusCode);
         Assert.Equal("Code: Feature with given code already exists in this product !",
-            await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateFeature", ("ProductId", tools), ("Code", "EXPORT"))));
-        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/UpdateFeature", ("ProductId", tools), ("Code", "EXPORT"), ("Description", "Export data"))).StatusCode);
+            await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateFeature", ("ProductId", tools), ("Code", "CRM"))));
+        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/UpdateFeature", ("ProductId", tools), ("Code", "CRM"), ("Description", "Tools CRM, edited"))).StatusCode);
         Assert.Equal("MinValue: Min Value must be less than or equal to 2.",
             await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateLimitation", ("ProductId", tools), ("Code", "SEATS"), ("MinValue", "5"), ("MaxValue", "2"))));
-        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateLimitation", ("ProductId", tools), ("Code", "SEATS"), ("MinValue", "1"))).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateLimitation", ("ProductId", tools), ("Code", "CONCURRENT_USERS"), ("MinValue", "1"))).StatusCode);
         Assert.Equal("Code: Limitation with given code already exists in this product !",
-            await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateLimitation", ("ProductId", tools), ("Code", "SEATS"))));
-        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/DeleteFeature", ("ProductId", tools), ("Code", "EXPORT"))).StatusCode);
+            await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Product/CreateLimitation", ("ProductId", tools), ("Code", "CONCURRENT_USERS"))));
+        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/UpdateLimitation", ("ProductId", tools), ("Code", "CONCURRENT_USERS"), ("Description", "Seats"), ("MinValue", "2"), ("MaxValue", "9"))).StatusCode);
 
         var product = await ProductAsync(client, "Developer Tools Pro");
-        Assert.DoesNotContain(product.GetProperty("features").EnumerateArray(), x => x.GetProperty("code").GetString() == "EXPORT");
-        Assert.Contains(product.GetProperty("limitations").EnumerateArray(), x => x.GetProperty("code").GetString() == "SEATS" && x.GetProperty("maxValue").ValueKind == JsonValueKind.Null);
+        var limitation = Item(product, "limitations", "CONCURRENT_USERS");
+        Assert.Equal(("Tools CRM, edited", "Seats", 2, 9), (Item(product, "features", "CRM").GetProperty("description").GetString(), limitation.GetProperty("description").GetString(),
+            limitation.GetProperty("minValue").GetInt32(), limitation.GetProperty("maxValue").GetInt32()));
+
+        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/DeleteFeature", ("ProductId", tools), ("Code", "CRM"))).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await AppFactory.PostFormAsync(client, "/AdminPanel/Product/DeleteLimitation", ("ProductId", tools), ("Code", "CONCURRENT_USERS"))).StatusCode);
+
+        product = await ProductAsync(client, "Developer Tools Pro");
+        Assert.DoesNotContain(product.GetProperty("features").EnumerateArray(), x => x.GetProperty("code").GetString() == "CRM");
+        Assert.DoesNotContain(product.GetProperty("limitations").EnumerateArray(), x => x.GetProperty("code").GetString() == "CONCURRENT_USERS");
+        var suite = await ProductAsync(client, "Enterprise Suite");
+        limitation = Item(suite, "limitations", "CONCURRENT_USERS");
+        Assert.Equal(("Customer Relationship Management module", 1, 1000), (Item(suite, "features", "CRM").GetProperty("description").GetString(),
+            limitation.GetProperty("minValue").GetInt32(), limitation.GetProperty("maxValue").GetInt32()));
     }
 }

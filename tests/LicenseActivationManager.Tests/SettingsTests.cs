@@ -26,7 +26,7 @@ public class SettingsTests
     [Fact]
     public async Task Licence_page_shows_the_demo_licence_and_no_activation_passes()
     {
-        var standIn = LicensingApiStandIn.StandInServer.Create(["--urls", "http://127.0.0.1:0"]);
+        await using var standIn = LicensingApiStandIn.StandInServer.Create(["--urls", "http://127.0.0.1:0"]);
         await standIn.StartAsync();
         using var factory = new AppFactory(standIn.Urls.First());
         var client = await factory.CreateAdminAsync();
@@ -45,7 +45,5 @@ public class SettingsTests
         Assert.Equal("ClientLicenseToken: The license token is invalid or license token verification has failed.", await AppFactory.FormErrorAsync(
             await AppFactory.PostFormAsync(client, "/AdminPanel/Settings/LicenseManualActivation", ("ClientLicenseToken", productToken.GetProperty("stringValue").GetString()))));
         Assert.True((await client.GetFromJsonAsync<JsonElement>("/AdminPanel/Settings/LoadApplicationLicense")).GetProperty("isDemo").GetBoolean());
-
-        await standIn.DisposeAsync();
     }
 }

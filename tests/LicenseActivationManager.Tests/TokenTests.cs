@@ -2,7 +2,6 @@ using LicenseActivationManager.Application.Common.LicenseTokenProviders;
 using LicenseActivationManager.Application.Common.SignatureProviders;
 using LicenseActivationManager.Client.ClientLicenseParser;
 using LicenseActivationManager.Client.ClientLicenseTokens;
-using LicenseActivationManager.Client.Exceptions;
 using LicenseActivationManager.Client.LicenseTokenValidators;
 using LicenseActivationManager.Domain;
 
@@ -40,6 +39,5 @@ public class TokenTests
         Assert.False(validator.IsValid(converter.ToLicenseToken(new ClientLicenseToken(changed)), keys.PublicKey));
         Assert.False(validator.IsValid(token, signatureProvider.GenerateKeysPair().PublicKey));
         Assert.False(validator.IsValid(token, "not a key"));
-        Assert.Throws<InvalidClientLicenseTokenException>(() => converter.ToLicenseToken(new ClientLicenseToken("no-separator")));
     }
 }

@@ -62,11 +62,17 @@ internal class ActivateLicenseCommandValidator : AbstractValidator<ActivateLicen
     }
 }
 
-public class LicenseNotFoundError() : ApplicationPropertyError(nameof(ActivateLicenseCommand.ActivationKey),
-    "application.public_pages.commands.activate_license.license_not_found_error");
+public class LicenseNotFoundError() : ApplicationPropertyError(nameof(ActivateLicenseCommand.ActivationKey), TranslationKey)
+{
+    private const string TranslationKey = "application.public_pages.commands.activate_license.license_not_found_error";
+}
 
-public class LicenseRevokedError() : ApplicationPropertyError(nameof(ActivateLicenseCommand.ActivationKey),
-    "application.public_pages.commands.activate_license.license_revoked_error");
+public class LicenseRevokedError() : ApplicationPropertyError(nameof(ActivateLicenseCommand.ActivationKey), TranslationKey)
+{
+    private const string TranslationKey = "application.public_pages.commands.activate_license.license_revoked_error";
+}
 
-public class LicenseAlreadyActivatedError() : ApplicationPropertyError(nameof(ActivateLicenseCommand.ActivationKey),
-    "application.public_pages.commands.activate_license.license_already_activated_error");
+public class LicenseAlreadyActivatedError() : ApplicationPropertyError(nameof(ActivateLicenseCommand.ActivationKey), TranslationKey)
+{
+    private const string TranslationKey = "application.public_pages.commands.activate_license.license_already_activated_error";
+}
