@@ -60,9 +60,9 @@ public static class Registration
         services.AddSingleton<IHardcodedSettings, ProductionHardcodedSettings>();
         services.AddSingleton<IApplicationVersionProvider, ProductionApplicationVersionProvider>();
 
-        // The base address is read once, when the singleton is first resolved, from a scope
-        // created only for that lookup.
-        services.AddSingleton(options => new LicensingApiSettings(options.CreateScope().ServiceProvider.GetRequiredService<IHardcodedSettings>().LicensingApiBaseUrl));
+        // The base address is read once, when the singleton is first resolved, from the singleton
+        // settings.
+        services.AddSingleton(options => new LicensingApiSettings(options.GetRequiredService<IHardcodedSettings>().LicensingApiBaseUrl));
         services.AddSingleton<IClientLicenseParser, JsonClientLicenseParser>();
         services.AddSingleton<ILicenseTokenValidator, RsaSha256LicenseTokenValidator>();
         services.AddHttpClient<ILicensingPublicApiClient, LicensingPublicApiClient>();

@@ -25,6 +25,9 @@ public class LicenseTests
         Assert.Equal(1, page.GetProperty("data")[0].GetProperty("type").GetInt32());
         Assert.Equal(3, page.GetProperty("searchPanes").GetProperty("options").GetProperty("status").GetArrayLength());
 
+        var sorted = await AppFactory.LoadTableAsync(client, "/AdminPanel/License/Load", Columns, ("order[0][column]", "0"), ("order[0][dir]", "desc"), ("order[1][column]", "3"), ("order[1][dir]", "desc"));
+        Assert.Equal([1, 0, 2], sorted.GetProperty("data").EnumerateArray().Select(x => x.GetProperty("status").GetInt32()));
+
         var searched = await AppFactory.LoadTableAsync(client, "/AdminPanel/License/Load", Columns, ("columns[0][search][value]", "Developer"), ("order[0][column]", "1"), ("order[0][dir]", "asc"));
         Assert.Equal("Developer Tools Pro", searched.GetProperty("data").EnumerateArray().Single().GetProperty("product").GetProperty("name").GetString());
 

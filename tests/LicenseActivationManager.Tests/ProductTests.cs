@@ -1,4 +1,8 @@
 using System.Text.Json;
+using LicenseActivationManager.Application.AdminPanel.Products.Queries.LoadProductsByFilter;
+using LicenseActivationManager.Application.Common.Filtering;
+using MediatR;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace LicenseActivationManager.Tests;
 
@@ -17,6 +21,11 @@ public class ProductTests
         var client = await factory.CreateAdminAsync();
         var suite = (await ProductAsync(client, "Enterprise Suite")).GetProperty("id").GetString();
         var tools = (await ProductAsync(client, "Developer Tools Pro")).GetProperty("id").GetString();
+        using (var scope = factory.Services.CreateScope())
+        {
+            var unfiltered = await scope.ServiceProvider.GetRequiredService<IMediator>().Send(new LoadProductsByFilterQuery(null, new Filter(new PageFilter(1, 10), [], [])));
+            Assert.Equal(2, unfiltered.FilteredItemsCount);
+        }
 
         Assert.Equal("Products limit reached (2/1) !", await AppFactory.FormErrorAsync(await AppFactory.PostFormAsync(client, "/AdminPanel/Product/Create", ("Name", "New"))));
         Assert.Equal("Name: Product with given name already exists !",

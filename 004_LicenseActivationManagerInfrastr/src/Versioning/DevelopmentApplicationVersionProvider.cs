@@ -14,9 +14,9 @@ internal class DevelopmentApplicationVersionProvider : IApplicationVersionProvid
         var informationalVersion = Assembly.GetEntryAssembly()?.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion
             ?? throw new InvalidOperationException($"Application assembly does not have informational version set !");
 
-        // Keeps the text before '+'; "1.2.3+abc" becomes "1.2.3". With no '+' IndexOf returns -1
-        // and the range throws.
-        _version = informationalVersion[..informationalVersion.IndexOf('+')];
+        // Keeps the text before '+'; "1.2.3+abc" becomes "1.2.3", and a version with no '+' stays
+        // whole.
+        _version = informationalVersion.Split('+')[0];
     }
 
     public string GetVersion()

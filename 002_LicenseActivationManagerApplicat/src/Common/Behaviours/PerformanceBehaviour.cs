@@ -30,7 +30,7 @@ internal class PerformanceBehaviour<TRequest, TResponse> : IPipelineBehavior<TRe
         }
         var stopwatch = Stopwatch.StartNew();
         var response = await next();
-        stopwatch.Start();
+        stopwatch.Stop();
         
         if (stopwatch.ElapsedMilliseconds < WarningAfterMilisecounds)
         {

@@ -46,14 +46,19 @@ internal static class QueryableExtensions
     }
 
     /// <summary>
-    /// Each filter calls OrderBy or OrderByDescending on the query as it stands.
+    /// The first filter calls OrderBy or OrderByDescending, each later one ThenBy or
+    /// ThenByDescending, so later filters break ties of the earlier ones.
     /// </summary>
     public static IQueryable<T> AddOrdering<T>(this IQueryable<T> query, IEnumerable<OrderFilter> orderFilters)
     {
+        var isFirst = true;
         foreach (OrderFilter orderFilter in orderFilters)
         {
             Expression<Func<T, object>> propertyExpression = GetPropertyExpression<T>(orderFilter.PropertyName);
-            query = (orderFilter.IsAscending ? query.OrderBy(propertyExpression) : query.OrderByDescending(propertyExpression));
+            query = isFirst
+                ? (orderFilter.IsAscending ? query.OrderBy(propertyExpression) : query.OrderByDescending(propertyExpression))
+                : (orderFilter.IsAscending ? ((IOrderedQueryable<T>)query).ThenBy(propertyExpression) : ((IOrderedQueryable<T>)query).ThenByDescending(propertyExpression));
+            isFirst = false;
         }
 
         return query;

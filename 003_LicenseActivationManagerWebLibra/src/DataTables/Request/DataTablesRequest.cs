@@ -1,3 +1,5 @@
+using Microsoft.AspNetCore.Mvc;
+
 namespace LicenseActivationManager.Web.Library.DataTables.Request;
 
 public class DataTablesRequest
@@ -16,6 +18,10 @@ public class DataTablesRequest
     public List<DataTablesOrder>? Order { get; set; }
     public Dictionary<string, string[]>? SearchPanes { get; set; }
     public Dictionary<string, bool[]>? SearchPanes_null {  get; set; }
+    /// <summary>
+    /// SearchPanes sends its options as "searchPanes_options".
+    /// </summary>
+    [ModelBinder(Name = "searchPanes_options")]
     public DataTablesSearchPanesOptions SearchPanesOptions { get; set; } = null!;
     public string? SearchPanesLast { get; set; }
 }

@@ -5,7 +5,7 @@ public class DataTablesSearchPanesOptions
     /// <summary>
     /// Defaults used when the client omits these options.
     /// </summary>
-    public bool ViewTotal = false;
-    public bool Cascade = false;
-    public bool ViewCount = true;
+    public bool ViewTotal { get; set; } = false;
+    public bool Cascade { get; set; } = false;
+    public bool ViewCount { get; set; } = true;
 }

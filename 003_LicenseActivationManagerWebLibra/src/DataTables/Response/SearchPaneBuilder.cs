@@ -34,8 +34,8 @@ public class SearchPaneBuilder
     public DataTablesSearchPane Build() => new DataTablesSearchPane { Options = _options };
 
     /// <summary>
-    /// Enums become their integer text so the pane value round-trips through TryGetFromSearchPanes;
-    /// a null id becomes an empty string, which is read back as null.
+    /// Enums, nullable ones too, become their integer text so the pane value round-trips through
+    /// TryGetFromSearchPanes; a null id becomes an empty string, which is read back as null.
     /// </summary>
-    private string GetValue<T>(T id) => (typeof(T).IsEnum ? id == null ? (int?)null : Convert.ToInt32(id) : (object?)id)?.ToString() ?? string.Empty;
+    private string GetValue<T>(T id) => ((Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T)).IsEnum ? id == null ? (int?)null : Convert.ToInt32(id) : (object?)id)?.ToString() ?? string.Empty;
 }

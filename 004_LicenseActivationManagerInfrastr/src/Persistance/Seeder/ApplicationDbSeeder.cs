@@ -4,6 +4,7 @@ using LicenseActivationManager.Application.Common.PasswordHash;
 using LicenseActivationManager.Application.Common.SignatureProviders;
 using LicenseActivationManager.Domain;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using System.Threading;
@@ -20,6 +21,7 @@ internal class ApplicationDbSeeder : IApplicationDbSeeder
     private readonly ISignatureProvider _signatureProvider;
     private readonly ITimeProvider _timeProvider;
     private readonly ILogger<ApplicationDbSeeder> _logger;
+    private readonly IConfiguration _configuration;
 
     public ApplicationDbSeeder(
         IApplicationDbContext context,
@@ -28,7 +30,8 @@ internal class ApplicationDbSeeder : IApplicationDbSeeder
         IPasswordHasher passwordHasher,
         ISignatureProvider signatureProvider,
         ITimeProvider timeProvider,
-        ILogger<ApplicationDbSeeder> logger)
+        ILogger<ApplicationDbSeeder> logger,
+        IConfiguration configuration)
     {
         _context = context;
         _uniqueIdentifierGenerator = uniqueIdentifierGenerator;
@@ -37,6 +40,7 @@ internal class ApplicationDbSeeder : IApplicationDbSeeder
         _signatureProvider = signatureProvider;
         _timeProvider = timeProvider;
         _logger = logger;
+        _configuration = configuration;
     }
 
     public async Task<bool> TrySeedAsync(CancellationToken cancellationToken = default)
@@ -54,11 +58,11 @@ internal class ApplicationDbSeeder : IApplicationDbSeeder
         {
             _logger.LogDebug(message: "Started applying seed data to database...");
 
-            // The sample logins reuse their user names as passwords, which are hashed before being
-            // stored.
+            // The sample logins' passwords come from the settings ("Seeding:AdministratorPassword"
+            // and "Seeding:DeveloperPassword") and are hashed before being stored.
             _context.Accounts.AddRange(
-                new Account(_uniqueIdentifierGenerator.Get(), "Administrator", "admin", _passwordHasher.Hash("admin")),
-                new Account(_uniqueIdentifierGenerator.Get(), "Developer #1", "dev", _passwordHasher.Hash("dev"))
+                new Account(_uniqueIdentifierGenerator.Get(), "Administrator", "admin", _passwordHasher.Hash(_configuration["Seeding:AdministratorPassword"]!)),
+                new Account(_uniqueIdentifierGenerator.Get(), "Developer #1", "dev", _passwordHasher.Hash(_configuration["Seeding:DeveloperPassword"]!))
             );
 
 

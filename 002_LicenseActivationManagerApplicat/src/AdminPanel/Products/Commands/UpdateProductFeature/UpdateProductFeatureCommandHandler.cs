@@ -24,7 +24,11 @@ internal class UpdateProductFeatureCommandHandler(IApplicationDbContext context,
             .Include(x => x.Features)
             .FirstAsync(x => x.Id == command.ProductId, cancellationToken);
 
-        // An unknown code is not checked here, so the later First throws after saving.
+        if (product.Features.FirstOrDefault(x => x.Code == command.Code) is null)
+        {
+            return Result.Fail("Product feature not found");
+        }
+
         product.UpdateFeatureDescription(command.Code, command.Description);
 
         await context.SaveChangesAsync(cancellationToken);

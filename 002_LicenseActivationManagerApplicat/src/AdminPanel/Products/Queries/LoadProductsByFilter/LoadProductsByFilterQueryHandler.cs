@@ -19,14 +19,13 @@ internal class LoadProductsByFilterQueryHandler : IRequestHandler<LoadProductsBy
 
     public async Task<ProductsPageDto> Handle(LoadProductsByFilterQuery query, CancellationToken cancellationToken)
     {
-        // An empty Actives list means no status filter, not "match nothing".
-        ArgumentNullException.ThrowIfNull(query.Actives);
+        // A null or empty Actives list means no status filter, not "match nothing".
         ArgumentNullException.ThrowIfNull(query.Filter);
 
         // Status and search filters only; ordering and paging are applied later so the counts and
         // groups cover every matching row, not just the page.
         IQueryable<Domain.Product> filteredProducts = _context.Products
-            .WhereIf(query.Actives.Any(), x => query.Actives.Contains(x.Active))
+            .WhereIf(query.Actives?.Any() == true, x => query.Actives!.Contains(x.Active))
             .AddSearching(query.Filter.Searching);
 
         List<Domain.Product> products = await filteredProducts
